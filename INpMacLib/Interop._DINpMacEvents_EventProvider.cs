@@ -26,7 +26,7 @@ namespace INpMacLib
         private void Init()
         {
             IConnectionPoint ppCP = null;
-            Guid guid = new Guid(new byte[] { 1, 0xf4, 0xff, 0xc4, 0x70, 0x89, 0x63, 0x41, 0x84, 0xf1, 3, 0xab, 0x68, 0x9b, 0xcf, 0x7c });
+            Guid guid = typeof(_DINpMacEvents).GUID;
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
             this.m_ConnectionPoint = ppCP;
             this.m_aEventSinkHelpers = new ArrayList();

@@ -20,24 +20,8 @@ namespace MinoNix
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
             // Identifies the event interface whose connection point is requested from the
             // container.
-            System.Guid tmp = new System.Guid(new byte[] {
-                        151,
-                        172,
-                        168,
-                        57,
-                        87,
-                        152,
-                        10,
-                        70,
-                        164,
-                        197,
-                        102,
-                        109,
-                        188,
-                        242,
-                        101,
-                        76});
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pCP);
+            System.Guid guid = typeof(_DINpMacWinEvents).GUID;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out pCP);
             this.m_ConnectionPoint = pCP;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
