@@ -204,8 +204,7 @@ namespace AxINpMacLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("RtGetSize", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.RtGetSize(procName, memName);
-            return retVal;
+            return this.ocx.RtGetSize(procName, memName);
         }
         
         public virtual void AboutBox() {
@@ -219,8 +218,7 @@ namespace AxINpMacLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetQareaSize", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.GetQareaSize(groupNo);
-            return retVal;
+            return this.ocx.GetQareaSize(groupNo);
         }
         
         /// <summary>
@@ -234,16 +232,14 @@ namespace AxINpMacLib {
             // An out parameter must be assigned before it can be passed by ref to the control. The
             // control receives zero as the starting value and overwrites it with what it reads.
             lpData = 0;
-            int retVal = this.ocx.GetQarea(groupNo, offset, ref lpData, buff_Size);
-            return retVal;
+            return this.ocx.GetQarea(groupNo, offset, ref lpData, buff_Size);
         }
         
         public virtual int GetIareaSize(int groupNo) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetIareaSize", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.GetIareaSize(groupNo);
-            return retVal;
+            return this.ocx.GetIareaSize(groupNo);
         }
         
         /// <summary>
@@ -254,16 +250,14 @@ namespace AxINpMacLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetIarea", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.SetIarea(groupNo, offset, ref lpData, buff_Size);
-            return retVal;
+            return this.ocx.SetIarea(groupNo, offset, ref lpData, buff_Size);
         }
         
         public virtual int GetMareaSize() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetMareaSize", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.GetMareaSize();
-            return retVal;
+            return this.ocx.GetMareaSize();
         }
         
         public virtual int GetMarea(int offset, out byte lpData, int buff_Size) {
@@ -273,16 +267,14 @@ namespace AxINpMacLib {
             // Same as GetQarea: zero is assigned first, because the out parameter has to be
             // definitely assigned before the ref call.
             lpData = 0;
-            int retVal = this.ocx.GetMarea(offset, ref lpData, buff_Size);
-            return retVal;
+            return this.ocx.GetMarea(offset, ref lpData, buff_Size);
         }
         
         public virtual int SetMarea(int offset, ref byte lpData, int buff_Size) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetMarea", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.SetMarea(offset, ref lpData, buff_Size);
-            return retVal;
+            return this.ocx.SetMarea(offset, ref lpData, buff_Size);
         }
         
         /// <summary>
@@ -296,8 +288,7 @@ namespace AxINpMacLib {
             // The variant starts as null, and the control fills it with the data it reads. Callers
             // get whatever object the control puts there.
             lpData = null;
-            int retVal = this.ocx.GetQareaEx(groupNo, offset, ref lpData, buff_Size);
-            return retVal;
+            return this.ocx.GetQareaEx(groupNo, offset, ref lpData, buff_Size);
         }
         
         /// <summary>
@@ -307,8 +298,7 @@ namespace AxINpMacLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetIareaEx", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.SetIareaEx(groupNo, offset, ref lpData, buff_Size);
-            return retVal;
+            return this.ocx.SetIareaEx(groupNo, offset, ref lpData, buff_Size);
         }
         
         public virtual int GetMareaEx(int offset, out object lpData, int buff_Size) {
@@ -317,16 +307,14 @@ namespace AxINpMacLib {
             }
             // Null start value for the out variant, as in GetQareaEx.
             lpData = null;
-            int retVal = this.ocx.GetMareaEx(offset, ref lpData, buff_Size);
-            return retVal;
+            return this.ocx.GetMareaEx(offset, ref lpData, buff_Size);
         }
         
         public virtual int SetMareaEx(int offset, ref object lpData, int buff_Size) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetMareaEx", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.SetMareaEx(offset, ref lpData, buff_Size);
-            return retVal;
+            return this.ocx.SetMareaEx(offset, ref lpData, buff_Size);
         }
         
         /// <summary>
@@ -340,8 +328,7 @@ namespace AxINpMacLib {
             // Null start value for the out variant that the control fills from the named process's
             // memory.
             lpData = null;
-            int retVal = this.ocx.RtReadMemory(procName, memName, offset, ref lpData, buff_Size);
-            return retVal;
+            return this.ocx.RtReadMemory(procName, memName, offset, ref lpData, buff_Size);
         }
         
         /// <summary>
@@ -352,8 +339,7 @@ namespace AxINpMacLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("RtWriteMemory", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.RtWriteMemory(procName, memName, offset, ref lpData, buff_Size);
-            return retVal;
+            return this.ocx.RtWriteMemory(procName, memName, offset, ref lpData, buff_Size);
         }
         
         /// <summary>

@@ -39,56 +39,49 @@ namespace AxMinoNix {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("WinCreateMemory", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.WinCreateMemory(out hMem, pMemName, mem_Size);
-            return retVal;
+            return this.ocx.WinCreateMemory(out hMem, pMemName, mem_Size);
         }
         
         public virtual int WinDeleteMemory(int hMem) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("WinDeleteMemory", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.WinDeleteMemory(hMem);
-            return retVal;
+            return this.ocx.WinDeleteMemory(hMem);
         }
         
         public virtual int WinGetSize(int pMap) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("WinGetSize", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.WinGetSize(pMap);
-            return retVal;
+            return this.ocx.WinGetSize(pMap);
         }
         
         public virtual int WinMapMemroy(int hMem, out int lpMap) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("WinMapMemroy", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.WinMapMemroy(hMem, out lpMap);
-            return retVal;
+            return this.ocx.WinMapMemroy(hMem, out lpMap);
         }
         
         public virtual int WinReadMemory(int hMem, int offset, out object lpData, int buff_Size) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("WinReadMemory", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.WinReadMemory(hMem, offset, out lpData, buff_Size);
-            return retVal;
+            return this.ocx.WinReadMemory(hMem, offset, out lpData, buff_Size);
         }
         
         public virtual int WinUnMapMemory(int pMap) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("WinUnMapMemory", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.WinUnMapMemory(pMap);
-            return retVal;
+            return this.ocx.WinUnMapMemory(pMap);
         }
         
         public virtual int WinWriteMemory(int hMem, int offset, ref object lpData, int buff_Size) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("WinWriteMemory", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.WinWriteMemory(hMem, offset, ref lpData, buff_Size);
-            return retVal;
+            return this.ocx.WinWriteMemory(hMem, offset, ref lpData, buff_Size);
         }
         
         protected override void CreateSink() {
