@@ -19,14 +19,14 @@ namespace INpMacLib
 		/// </summary>
 		public int m_dwCookie;
 
-		public void OnError(int a)
+		public void OnError(int ErrCode)
 		{
 			// The delegate field is public and can be null when no handler is attached; checking
 			// it first means an event raised with no subscriber does nothing instead of throwing
 			// NullReferenceException back into the control.
 			if (this.m_OnErrorDelegate != null)
 			{
-				this.m_OnErrorDelegate(a);
+				this.m_OnErrorDelegate(ErrCode);
 			}
 		}
 
@@ -103,17 +103,17 @@ namespace INpMacLib
 		[PreserveSig, DispId(23), MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern int RtGetSize([MarshalAs(UnmanagedType.BStr)] string ProcName, [MarshalAs(UnmanagedType.BStr)] string MemName);
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern void add_OnError(_DINpMacEvents_OnErrorEventHandler A_1);
+		public virtual extern void add_OnError(_DINpMacEvents_OnErrorEventHandler handler);
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern void remove_OnError(_DINpMacEvents_OnErrorEventHandler A_1);
+		public virtual extern void remove_OnError(_DINpMacEvents_OnErrorEventHandler handler);
 	}
 	[ComVisible(false)]
 	public delegate void _DINpMacEvents_OnErrorEventHandler(int ErrCode);
 	[ComEventInterface(typeof(_DINpMacEvents), typeof(_DINpMacEvents_EventProvider)), ComVisible(false)]
 	public interface _DINpMacEvents_Event
 	{
-		void add_OnError(_DINpMacEvents_OnErrorEventHandler A_1);
-		void remove_OnError(_DINpMacEvents_OnErrorEventHandler A_1);
+		void add_OnError(_DINpMacEvents_OnErrorEventHandler handler);
+		void remove_OnError(_DINpMacEvents_OnErrorEventHandler handler);
 	}
 	[Guid("58EE3DCE-E8AE-4291-9310-42568B04336E"), CoClass(typeof(INpMacClass)), ComImport]
 	public interface INpMac : _DINpMac, _DINpMacEvents_Event

@@ -34,7 +34,7 @@ namespace INpMacLib
 
         public void add_OnError(_DINpMacEvents_OnErrorEventHandler NewDelegate)
         {
-            int num;
+            int cookie;
             Monitor.Enter(this);
             try
             {
@@ -45,9 +45,9 @@ namespace INpMacLib
                     this.Init();
                 }
                 _DINpMacEvents_SinkHelper pUnkSink = new _DINpMacEvents_SinkHelper();
-                this.m_ConnectionPoint.Advise(pUnkSink, out num);
+                this.m_ConnectionPoint.Advise(pUnkSink, out cookie);
                 // The cookie is kept because Unadvise needs it to detach this helper.
-                pUnkSink.m_dwCookie = num;
+                pUnkSink.m_dwCookie = cookie;
                 pUnkSink.m_OnErrorDelegate = NewDelegate;
                 this.m_aEventSinkHelpers.Add(pUnkSink);
             }

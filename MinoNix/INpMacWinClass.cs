@@ -43,8 +43,8 @@ namespace MinoNix
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(12)]
         public virtual extern int WinWriteMemory(int hMem, int Offset, [MarshalAs(UnmanagedType.Struct), In] ref object lpData, int Buff_Size);
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void add_OnError(_DINpMacWinEvents_OnErrorEventHandler A_1);
+        public virtual extern void add_OnError(_DINpMacWinEvents_OnErrorEventHandler handler);
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void remove_OnError(_DINpMacWinEvents_OnErrorEventHandler A_1);
+        public virtual extern void remove_OnError(_DINpMacWinEvents_OnErrorEventHandler handler);
     }
 }

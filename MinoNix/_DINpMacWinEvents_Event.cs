@@ -9,7 +9,7 @@ namespace MinoNix
     [ComEventInterface(typeof(_DINpMacWinEvents), typeof(_DINpMacWinEvents_EventProvider)), ComVisible(false)]
     public interface _DINpMacWinEvents_Event
     {
-        void add_OnError(_DINpMacWinEvents_OnErrorEventHandler A_1);
-        void remove_OnError(_DINpMacWinEvents_OnErrorEventHandler A_1);
+        void add_OnError(_DINpMacWinEvents_OnErrorEventHandler handler);
+        void remove_OnError(_DINpMacWinEvents_OnErrorEventHandler handler);
     }
 }

@@ -21,12 +21,12 @@ namespace MinoNix
             this.m_OnErrorDelegate = null;
         }
 
-        public void OnError(int a)
+        public void OnError(int ErrCode)
         {
             // A fired event with no handler attached is ignored rather than throwing.
             if (this.m_OnErrorDelegate != null)
             {
-                this.m_OnErrorDelegate(a);
+                this.m_OnErrorDelegate(ErrCode);
             }
         }
     }
